@@ -1,0 +1,11 @@
+namespace Raltetor;
+
+public partial class Resource {
+    public partial class Style {
+        static Style () {
+            Android.Runtime.ResourceIdManager.UpdateIdValues ();
+        }
+
+        private Style () {}
+    }
+}

@@ -1,0 +1,13 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
+
+namespace Raltetor.Styles;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class PageStyles : ResourceDictionary
+{
+    public PageStyles()
+    {
+        InitializeComponent();
+    }
+}
