@@ -1,5 +1,3 @@
-using Raltetor.Database;
-using Raltetor.Database.UserDataHandlers;
 using Raltetor.ViewController;
 using Raltetor.ViewInterfaces;
 using System;

@@ -41,7 +41,7 @@ namespace Raltetor
                 .AddSingleton(s => new FtpCredentials(
 
                     // never in productive code
-                    "ftp://files.example/",
+                    configuration["Ftp:ServerUrl"],
                     "<FTP_USER>",
                     "<FTP_PASSWORD>",
                     "httpdocs/weblinks/raltetor/")

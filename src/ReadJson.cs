@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text.Json;
 
-namespace Raltetor
+namespace Raltetor.Profile
 {
     /// <summary>
     /// Looks up sign descriptions in the bundled sternzeichen.json resource.

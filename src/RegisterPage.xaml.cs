@@ -41,11 +41,11 @@ public partial class RegisterPage : ContentPage, IRegisterPage
         { 
             // Combines the date picker's day with the time picker's hours and minutes; seconds are
             // fixed at 0, e.g. 12.03.1990 plus 14:35 gives 12.03.1990 14:35:00.
-            return new DateTime(DatePick_Birthdate.Date.Year, 
-                                DatePick_Birthdate.Date.Month,
-                                DatePick_Birthdate.Date.Day,
-                                TimePick_Birthtime.Time.Hours,
-                                TimePick_Birthtime.Time.Minutes,
+            return new DateTime(DatePick_Birthdate.Date.Value.Year, 
+                                DatePick_Birthdate.Date.Value.Month,
+                                DatePick_Birthdate.Date.Value.Day,
+                                TimePick_Birthtime.Time.Value.Hours,
+                                TimePick_Birthtime.Time.Value.Minutes,
                                 0);
         } 
         set 

@@ -9,8 +9,6 @@ using Microsoft.Maui.Graphics;
 using Raltetor.ViewInterfaces;
 using Raltetor.ViewController;
 using Raltetor.Src.Model;
-using Raltetor.Src.Utils;
-using Raltetor.Src.Interfaces;
 
 namespace Raltetor;
 

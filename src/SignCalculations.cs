@@ -1,6 +1,6 @@
 using System;
 
-namespace Raltetor
+namespace Raltetor.Profile
 {
     public static class SignCalculations
     {

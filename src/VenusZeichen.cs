@@ -1,4 +1,5 @@
 using System;
+using Raltetor.Profile;
 
 namespace Raltetor
 {

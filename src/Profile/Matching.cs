@@ -97,13 +97,13 @@ namespace Raltetor.Profile
                 case (int)Sign.Fische: return ranking.Fische;
                 case (int)Sign.Widder: return ranking.Widder;
                 case (int)Sign.Stier: return ranking.Stier;
-                case (int)Sign.Zwillinge: return ranking.Zwillinge;
+                case (int)Sign.Zwilling: return ranking.Zwillinge;
                 case (int)Sign.Krebs: return ranking.Krebs;
-                case (int)Sign.Löwe: return ranking.Loewe;
+                case (int)Sign.Loewe: return ranking.Loewe;
                 case (int)Sign.Jungfrau: return ranking.Jungfrau;
                 case (int)Sign.Waage: return ranking.Waage;
                 case (int)Sign.Skorpion: return ranking.Skorpion;
-                case (int)Sign.Schütze: return ranking.Schuetze;
+                case (int)Sign.Schuetze: return ranking.Schuetze;
                 default: return 12;
             }
 

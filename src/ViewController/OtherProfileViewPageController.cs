@@ -1,7 +1,6 @@
 using Raltetor.Profile;
 using Newtonsoft.Json.Linq;
 using Raltetor.Src.Model;
-using Raltetor.Src.Rest;
 using Raltetor.Src.Persistence;
 using Microsoft.Extensions.DependencyInjection;
 using SixLabors.ImageSharp.Formats;

@@ -1,0 +1,8 @@
+namespace Raltetor
+{
+    public interface IMatchPage
+    {
+        VerticalStackLayout matchViewList { get; }
+        INavigation navigation { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Raltetor
+{
+    public interface IPage
+    {
+        INavigation navigation { get; }
+    }
+}

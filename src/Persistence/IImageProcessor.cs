@@ -1,0 +1,10 @@
+namespace Raltetor.Src.Persistence
+{
+    public interface IImageProcessor
+    {
+        /// <summary>
+        /// Reads the picture file and returns it in the format to upload.
+        /// </summary>
+        Task<byte[]> Process(string filePath);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Raltetor.Src.UI.PageInterfaces
+{
+    public interface IMutualLikePage
+    {
+        VerticalStackLayout mutualLikeViewList { get; }
+        INavigation navigation { get; }
+    }
+}
