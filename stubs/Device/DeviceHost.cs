@@ -104,6 +104,15 @@ public sealed partial class DeviceHost
     }
 
     /// <summary>
+    /// Runs code on the UI thread, where the app's own code runs, and waits until the app is idle.
+    /// </summary>
+    public void OnUiThread(Action action)
+    {
+        ui.Invoke(action);
+        Settle();
+    }
+
+    /// <summary>
     /// Reads lines until "quit" or the end of the input.
     /// </summary>
     public void Run(TextReader input)
