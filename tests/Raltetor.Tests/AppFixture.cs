@@ -85,11 +85,8 @@ public sealed class AppFixture : IDisposable
     /// </summary>
     public string StartPage()
     {
-        Device.OnUiThread(() =>
-        {
-            Global.account = null!;
-            Application.Current!.MainPage = new MainPage_AppShell();
-        });
+        Device.OnUiThread(() => Application.Current!.MainPage = new MainPage_AppShell());
+        Device.OnUiThread(() => Global.account = null!);
         return Do("show");
     }
 
