@@ -24,5 +24,12 @@ namespace Raltetor.Src.Model {
 
         public string ProfilePicUrl { get; set; } = string.Empty;
 
+        /// <summary>
+        /// Every loaded copy of a person is that person: equal by Id.
+        /// </summary>
+        public override bool Equals(object? obj) => obj is Person other && other.Id == Id;
+
+        public override int GetHashCode() => Id;
+
     }   
 }
