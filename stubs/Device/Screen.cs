@@ -146,9 +146,10 @@ public sealed partial class DeviceHost
 
     void Execute(string line)
     {
-        string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-        string command = words.Length > 0 ? words[0] : "";
-        string rest = line.Trim().Length > command.Length ? line.Trim()[command.Length..].Trim() : "";
+        // The text typed keeps its spaces: "type NAME TEXT" splits at the first two spaces only.
+        string[] words = line.TrimStart().Split(' ', 3);
+        string command = words[0].Trim();
+        string rest = line.Trim()[command.Length..].Trim();
         try
         {
             switch (command)

@@ -1,8 +1,10 @@
+extern alias backend;
+
 using System.Diagnostics;
 using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
-using Raltetor.Backend;
+using backend::Raltetor.Backend;
 using Raltetor.Device;
 
 namespace Raltetor.Tests;
