@@ -120,6 +120,7 @@ public sealed class AppFixture : IDisposable
     {
         ftp.Kill();
         backend.StopAsync().Wait();
+        Directory.Delete(FtpFolder, true);
     }
 }
 
