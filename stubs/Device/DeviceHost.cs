@@ -360,11 +360,7 @@ public sealed partial class DeviceHost
             }
         }
 
-        public override void Post(SendOrPostCallback d, object? state)
-        {
-            working = true;
-            queue.Add((d, state));
-        }
+        public override void Post(SendOrPostCallback d, object? state) => queue.Add((d, state));
 
         public override void Send(SendOrPostCallback d, object? state)
         {
@@ -381,7 +377,7 @@ public sealed partial class DeviceHost
         /// </summary>
         public void Invoke(Action action)
         {
-            ExceptionDispatchHolder result = new ExceptionDispatchHolder();
+            Exception? error = null;
             using ManualResetEventSlim done = new ManualResetEventSlim();
             queue.Add((_ =>
             {
@@ -391,7 +387,7 @@ public sealed partial class DeviceHost
                 }
                 catch (Exception e)
                 {
-                    result.Error = e;
+                    error = e;
                 }
                 finally
                 {
@@ -399,8 +395,8 @@ public sealed partial class DeviceHost
                 }
             }, null));
             done.Wait();
-            if (result.Error != null)
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Throw(result.Error);
+            if (error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Throw(error);
         }
 
         // async void handlers announce themselves here, so the device knows when they are done.
@@ -430,10 +426,5 @@ public sealed partial class DeviceHost
         }
 
         public override SynchronizationContext CreateCopy() => this;
-
-        sealed class ExceptionDispatchHolder
-        {
-            public Exception? Error;
-        }
     }
 }
