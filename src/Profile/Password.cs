@@ -95,11 +95,11 @@ namespace Raltetor.Profile {
         }
 
         /// <summary>
-        /// Returns false when input is null or the current password is wrong, and null when the new
-        /// one equals the old.
+        /// Returns false when input is null, the new password is empty or the current password is
+        /// wrong, and null when the new one equals the old.
         /// </summary>
         public bool? changePassword(string currentPassword, string newPassword) {
-            if (currentPassword == null || newPassword == null) {
+            if (currentPassword == null || newPassword == null || newPassword.Length == 0) {
                 return false;
             }
 

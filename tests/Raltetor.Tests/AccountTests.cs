@@ -1,4 +1,5 @@
 using System.Text.Json.Nodes;
+using Raltetor.Profile;
 
 namespace Raltetor.Tests;
 
@@ -61,6 +62,10 @@ public class AccountTests
 
         Assert.Contains(LoginFailed, app.Login(name, "alt"));
         Assert.Contains("=== SelfProfileViewPage ===", app.Login(name, "neu"));
+
+        Password password = new Password("alt");
+        Assert.False(password.changePassword("alt", ""));
+        Assert.True(password.password.IsEqualTo("alt"));
     }
 
     [Fact]
