@@ -108,7 +108,18 @@ namespace Raltetor.ViewController
                     Global.account.Salt = pwd.password.salt;
 
                     // Update also den eingeetragenen Wert in der Datenbank 
-                    await personPersistence.Update(Global.account.Id, Global.account);
+                    try
+                    {
+                        await personPersistence.Update(Global.account.Id, Global.account);
+                    }
+                    catch (Exception)
+                    {
+                        // The database keeps the old pair, so the cached account takes it back.
+                        Global.account.Password = p.hash;
+                        Global.account.Salt = p.salt;
+                        Profile.Alert.Display("Fehler", "Es gab einen kritischen Fehler mit der Datebank (Serverseitig).\n\nVersuche es später erneut.", "OK");
+                        return;
+                    }
 
                     // Sage dem Nutzer das Passwort wurde erfolgreich geändert
                     await Profile.Alert.Display("Fertig!", "Wir haben dein Passwort aktualisiert.", "OK");
@@ -134,7 +145,15 @@ namespace Raltetor.ViewController
             if (dialogResponse)
             {
                 // 1: Löschen aus der Datenbank
-                await personPersistence.Delete(Global.account.Id);
+                try
+                {
+                    await personPersistence.Delete(Global.account.Id);
+                }
+                catch (Exception)
+                {
+                    Profile.Alert.Display("Fehler", "Es gab einen kritischen Fehler mit der Datebank (Serverseitig).\n\nVersuche es später erneut.", "OK");
+                    return;
+                }
 
                 // 2: Lösche das Profilbild aus der Cloud
                 var downloadedFileProfilePath = Global.account.ProfilePicUrl.Split("/").Last();

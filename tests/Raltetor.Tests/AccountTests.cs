@@ -63,6 +63,12 @@ public class AccountTests
         Assert.Contains(LoginFailed, app.Login(name, "alt"));
         Assert.Contains("=== SelfProfileViewPage ===", app.Login(name, "neu"));
 
+        string? stored = Global.account.Password;
+        app.Do("tab 4", "tap Passwort ändern", "neu");
+        app.WithoutBackend(() =>
+            Assert.Contains("Es gab einen kritischen Fehler mit der Datebank", app.Do("neuer")));
+        Assert.Equal(stored, Global.account.Password);
+
         Password password = new Password("alt");
         Assert.False(password.changePassword("alt", ""));
         Assert.True(password.password.IsEqualTo("alt"));
@@ -81,6 +87,13 @@ public class AccountTests
         Assert.StartsWith("=== MainPage ===", app.Do("Ja, löschen!"));
         Assert.Empty(app.Stored("Person", "Name", name));
         Assert.Contains(LoginFailed, app.Login(name, "geheim"));
+
+        app.Register(AppFixture.NewName("keep"), "geheim");
+        app.Do("tab 4", "tap Konto löschen");
+        app.WithoutBackend(() =>
+            Assert.Contains("Es gab einen kritischen Fehler mit der Datebank", app.Do("Ja, löschen!")));
+        Assert.NotNull(Global.account);
+        Assert.StartsWith("=== SettingsPage ===", app.Do("show"));
     }
 
     [Fact]
