@@ -109,7 +109,24 @@ namespace Raltetor.ViewController
             if (alreadyLiked)
             {
                 Task<Like?> like = likePersistence.GetById(likeId);
-                likePersistence.Delete(likeId);
+                try
+                {
+                    await likePersistence.Delete(likeId);
+                    // The other's like is no longer answered.
+                    foreach (Like otherLike in await likePersistence.GetByProperty("LikerId", profile.Id.ToString()) ?? new List<Like>())
+                    {
+                        if (otherLike.LikedId == Global.account.Id && otherLike.IsMutual)
+                        {
+                            otherLike.IsMutual = false;
+                            await likePersistence.Update(otherLike.Id, otherLike);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    Alert.Display("Fehler", "Es gab einen kritischen Fehler mit der Datebank (Serverseitig).\n\nVersuche es später erneut.", "OK");
+                    return;
+                }
                 alreadyLiked = false;
                 changeColorHeart();
                 return;
@@ -130,12 +147,9 @@ namespace Raltetor.ViewController
                     {
                         like.IsMutual = true;
                         likePersistence.Update(like.Id, like);
-                        alreadyLiked = true;
-                        likeId = like.Id;
-                        changeColorHeart();
+                        likeLiked.IsMutual = true;
                         Alert.Display("Match", "Es ist ein Match!", "Ok");
-
-                        return;
+                        break;
                     }
                 }
             }

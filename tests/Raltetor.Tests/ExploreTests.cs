@@ -80,7 +80,12 @@ public class ExploreTests
         Assert.Contains("*** Alert: Match\nEs ist ein Match!", likedBack);
         Assert.Contains("LikeButton: [heart.png]", likedBack);
         Assert.True((bool)app.Stored("Like", "LikerId", firstId).Single()!["isMutual"]!);
+        Assert.True((bool)app.Stored("Like", "LikerId", secondId).Single()!["isMutual"]!);
+        Assert.Contains("LikeButton: [heart.png]", app.Do("back", $"tap {first}"));
+
+        Assert.Contains("LikeButton: [matches_tab_ico.png]", app.Do("tap LikeButton"));
         Assert.Empty(app.Stored("Like", "LikerId", secondId));
+        Assert.False((bool)app.Stored("Like", "LikerId", firstId).Single()!["isMutual"]!);
     }
 
     [Fact]
