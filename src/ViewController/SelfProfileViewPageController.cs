@@ -144,7 +144,8 @@ namespace Raltetor.ViewController
 
         /// <summary>
         /// The old cloud image is removed before the new one is uploaded. A cancelled picker or a
-        /// failed delete returns early and leaves the model unchanged.
+        /// failed delete returns early and leaves the model unchanged; a failed upload leaves the
+        /// default picture.
         /// </summary>
         public async void ChangeProfilePic()
         {
@@ -178,7 +179,18 @@ namespace Raltetor.ViewController
             var match = Global.account;
             // The model takes the new URL only after the upload returns. The page is refreshed
             // last, after the database update.
-            match.ProfilePicUrl = await cloudService.Upload(imageFile.FullPath);
+            try
+            {
+                match.ProfilePicUrl = await cloudService.Upload(imageFile.FullPath);
+            }
+            catch (Exception ex)
+            {
+                // The old picture may be gone already, so the account takes the default picture.
+                match.ProfilePicUrl = String.Empty;
+                UpdateUIForProfile();
+                await Application.Current.MainPage.DisplayAlert("Fehler", ex.Message, "OK");
+                return;
+            }
 
             // Das Benutzerkonto updaten
             await personPersistence.Update(Global.account.Id, Global.account);

@@ -61,6 +61,14 @@ public class PictureTests
         Assert.NotEqual(first, second);
         Assert.False(File.Exists(RemoteFile(first)));
         Assert.True(File.Exists(RemoteFile(second)));
+
+        string notAPicture = Path.Combine(Directory.CreateTempSubdirectory().FullName, "notiz.txt");
+        File.WriteAllText(notAPicture, "kein Bild");
+        string failed = app.Do("tap Img_ProfilePic", notAPicture);
+        Assert.Contains("*** Alert: Fehler", failed);
+        Assert.False(File.Exists(RemoteFile(second)));
+        Assert.EndsWith("/default.jpg", StoredPicture(name));
+        Assert.Contains($"Img_ProfilePic: {StoredPicture(name)}\n", failed);
     }
 
     [Fact]
