@@ -29,7 +29,6 @@ namespace Raltetor.Src.Profile {
             Haustiere.Add("Hund");
             Haustiere.Add("Schlange");
             Haustiere.Add("Vogel");
-            Haustiere.Add("Vogel");
         }
 
         public Dictionary<string,List<string>> interessen = new Dictionary<string,List<string>>();
