@@ -29,7 +29,7 @@ public partial class RegisterPage : ContentPage, IRegisterPage
     private async void RegisterButton_Clicked(object sender, EventArgs e)
     {
         // The call is not awaited.
-        controller.RegisterAccoundAndOpenProfile();
+        controller.RegisterAccountAndOpenProfile();
     }
 
     public String AccountName_Textbox{get{return TBox_Username.Text;}set{TBox_Username.Text = value;}}

@@ -88,7 +88,7 @@ public partial class SelfProfileViewPage : ContentPage, IProfileViewPage
         controller.DisplaySternzeichenInfo();
     }
 
-    void ProdilePicClicked(object sender, EventArgs e) {
+    void ProfilePicClicked(object sender, EventArgs e) {
         controller.ChangeProfilePic();
     }
 

@@ -27,7 +27,7 @@ public partial class SettingsPage : ContentPage, ISettingsPage
 	}
 
 
-	public void DeleteAccoundButton_Clicked(object sender, EventArgs e)
+	public void DeleteAccountButton_Clicked(object sender, EventArgs e)
 	{
 		controller.DeleteAccount();
 	}

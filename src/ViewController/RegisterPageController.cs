@@ -100,9 +100,9 @@ namespace Raltetor.ViewController
         }
 
         /// <summary>
-        /// The RegisterAccoundAndOpenProfile.
+        /// The RegisterAccountAndOpenProfile.
         /// </summary>
-        public async void RegisterAccoundAndOpenProfile()
+        public async void RegisterAccountAndOpenProfile()
         {
             await RegisterAccount();
 
