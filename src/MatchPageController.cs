@@ -40,85 +40,70 @@ namespace Raltetor
             ClearMatchList();
             // A person can be on either side of a match, so both sides are fetched; a null result
             // becomes an empty list so the merge below still works.
-            ICollection<Match> matcheList1 = await matchPersistence.GetByProperty("PersonAId", Global.account.Id.ToString()) ?? new List<Match>();
-            ICollection<Match> matcheList = await matchPersistence.GetByProperty("PersonBId", Global.account.Id.ToString()) ?? new List<Match>();
+            ICollection<Match> matchList = await matchPersistence.GetByProperty("PersonAId", Global.account.Id.ToString()) ?? new List<Match>();
+            ICollection<Match> matchListAsPersonB = await matchPersistence.GetByProperty("PersonBId", Global.account.Id.ToString()) ?? new List<Match>();
             
 
-            foreach(var match in matcheList)
+            foreach(var match in matchListAsPersonB)
             {
-                matcheList1.Add(match);
+                matchList.Add(match);
             }
 
 
-            ICollection<Person> peopleList;
-            ICollection<Person> collectionsList = await personPersistence.GetAll();
-            {
-                peopleList = collectionsList;
-            }
+            ICollection<Person> peopleList = await personPersistence.GetAll();
             // Removes the signed-in person so they are not matched with themselves; this depends
             // on Person equality matching the loaded instance.
             peopleList.Remove(Global.account);
 
             // The cast requires GetAll to return a List; any other collection type throws here.
-            Matching persistenceMatching = new Matching(Global.account, (List<Person>)peopleList);
-            foreach (Match match in persistenceMatching.Matches)
+            Matching matching = new Matching(Global.account, (List<Person>)peopleList);
+            foreach (Match match in matching.Matches)
             {
                 // A failed create, for example a match already stored, is swallowed so the
                 // remaining matches are still saved and shown.
                 try
                 {
-                    Match tempMatch;
-                    Match temp = await matchPersistence.Create(match);
-                    {
-                        tempMatch = temp;
-                    }
-
-                    matcheList1.Add(tempMatch);
+                    matchList.Add(await matchPersistence.Create(match));
                 }
                 catch { }
             }
 
             // Highest score first, so a match worth 90 points is listed above one worth 75.
-            matcheList1 = matcheList1.OrderByDescending(item => item.Points).ToList();
+            matchList = matchList.OrderByDescending(item => item.Points).ToList();
 
 
 
             // Matches not involving the signed-in account are skipped, so only their own matches
             // become list items.
-            foreach (var match in matcheList1)
+            foreach (var match in matchList)
             {
                 if (match.PersonAId == Global.account.Id || match.PersonBId == Global.account.Id)
                 {
                     // We go till the person whose id is not our account id.
-                    int accountLessMatchId;
-                    if (match.PersonAId == Global.account.Id) accountLessMatchId = match.PersonBId;
-                    else accountLessMatchId = match.PersonAId;
+                    int otherPersonId;
+                    if (match.PersonAId == Global.account.Id) otherPersonId = match.PersonBId;
+                    else otherPersonId = match.PersonAId;
 
-                    Person tempPerson;
-                    ProfileListItem tempListItem;
-                    Person temp = await personPersistence.GetById(accountLessMatchId);
+                    Person otherPerson = await personPersistence.GetById(otherPersonId);
+                    ProfileListItem listItem = new ProfileListItem()
                     {
-                        tempPerson = temp;
-                    }
-                    tempListItem = new ProfileListItem()
-                    {
-                        LinkedMatch = tempPerson,
+                        LinkedMatch = otherPerson,
                         ProfileMatchScore = $"{match.Points}%"
                     };
-                    tempListItem.clickEvent += MatchClickEvent;
+                    listItem.clickEvent += MatchClickEvent;
 
                     // Each item is tracked here as well as on the page so ClearMatchList can
                     // remove exactly these views on the next refill.
-                    matchListItems.Add(tempListItem);
-                    page.matchViewList.Add(tempListItem);
+                    matchListItems.Add(listItem);
+                    page.matchViewList.Add(listItem);
                 }
             }
         }
         private void MatchClickEvent(object sender, EventArgs e)
         {
-            ProfileListItem tempListItem = (ProfileListItem)sender;
+            ProfileListItem listItem = (ProfileListItem)sender;
 
-            page.navigation.PushAsync(new SelfProfileViewPage(tempListItem.LinkedMatch, true));
+            page.navigation.PushAsync(new SelfProfileViewPage(listItem.LinkedMatch, true));
         }
 
     }
