@@ -72,10 +72,10 @@ namespace Raltetor.Profile
         /// </summary>
         public string ReadSigns(string Zeichen,string SignType)
         {
-            var py = Global.ReadJsonStringFromResources("sternzeichen.json");
+            var json = Global.ReadJsonStringFromResources("sternzeichen.json");
             // An index past the end of a list throws, so a data file with fewer than twelve
             // entries in a category fails for the later signs.
-            Root data = JsonSerializer.Deserialize<Root>(py);
+            Root data = JsonSerializer.Deserialize<Root>(json);
 
             if(SignType == "Sternzeichen")
             {

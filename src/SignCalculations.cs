@@ -22,13 +22,11 @@ namespace Raltetor.Profile
             // negative value. Example: sun 0, hour 0 gives r = -4, so 11 + 0 - 4 + 2 = 9.
             if ((int)(sunSign + stundenraster + 1) <= 0)
             {
-                int tempA = (12 - 1) + (int)(sunSign) + stundenraster + 2;
-                return (Sign)(tempA % 12);
+                return (Sign)(((12 - 1) + (int)(sunSign) + stundenraster + 2) % 12);
             }
             else
             {
-                int tempB = (int)(sunSign) + stundenraster + 1;
-                return (Sign)(tempB % 12);
+                return (Sign)(((int)(sunSign) + stundenraster + 1) % 12);
             }
 
         }

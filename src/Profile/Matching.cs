@@ -36,20 +36,19 @@ namespace Raltetor.Profile
             var zSonneUser = SignCalculations.SunSignCalculation(User.Birthday);
             var zMondUser = SignCalculations.RisingCalculation(User.Birthday, zSonneUser);
             var zVenusUser = (Sign)VenusSignCalculation.SignToInt(VenusSignCalculation.FindVenusSign(User.Birthday));
-            var zDeszendenteAcsendent = SignCalculations.DescendantCalculation(zMondUser);
+            var zDeszendentUser = SignCalculations.DescendantCalculation(zMondUser);
 
             Points rankingSonne = GetRanking(zSonneUser);
             Points rankingMond = GetRanking(zMondUser);
             Points rankingVenus = GetRanking(zVenusUser);
-            Points rankingDesc = GetRanking(zDeszendenteAcsendent);
+            Points rankingDesc = GetRanking(zDeszendentUser);
 
-            foreach (var _p in UserListe)
+            foreach (var person in UserListe)
             {
-                int points = 0;
-                points = Compatibility(rankingSonne, _p, (int)ZodiacSign.Sun);
-                points += Compatibility(rankingMond, _p, (int)ZodiacSign.Rising);
-                points += Compatibility(rankingVenus, _p, (int)ZodiacSign.Venus);
-                points += Compatibility(rankingDesc, _p, (int)ZodiacSign.Descendant);
+                int points = Compatibility(rankingSonne, person, (int)ZodiacSign.Sun);
+                points += Compatibility(rankingMond, person, (int)ZodiacSign.Rising);
+                points += Compatibility(rankingVenus, person, (int)ZodiacSign.Venus);
+                points += Compatibility(rankingDesc, person, (int)ZodiacSign.Descendant);
                 // Lower summed ranks mean a better fit. A sum of 4 gives 100 and a sum of 36 gives
                 // 0, since 32 / 0.32 = 100. Sums above 36 go negative, and the cast truncates
                 // toward zero.
@@ -58,7 +57,7 @@ namespace Raltetor.Profile
                 Match match = new()
                 {
                     PersonAId = User.Id,
-                    PersonBId = _p.Id,
+                    PersonBId = person.Id,
                     Points = points
                 };
 
@@ -80,14 +79,14 @@ namespace Raltetor.Profile
             var matchSonne = SignCalculations.SunSignCalculation(match.Birthday);
             var matchMond = SignCalculations.RisingCalculation(match.Birthday, matchSonne);
             var matchVenus = (Sign)VenusSignCalculation.SignToInt(VenusSignCalculation.FindVenusSign(match.Birthday));
-            var matchDeszenidte = SignCalculations.DescendantCalculation(matchMond);
+            var matchDeszendent = SignCalculations.DescendantCalculation(matchMond);
 
             switch (planet)
             {
                 case (int)ZodiacSign.Sun: userSign = (int)matchSonne; break;
                 case (int)ZodiacSign.Rising: userSign = (int)matchMond; break;
                 case (int)ZodiacSign.Venus: userSign = (int)matchVenus; break;
-                case (int)ZodiacSign.Descendant: userSign = (int)matchDeszenidte; break;
+                case (int)ZodiacSign.Descendant: userSign = (int)matchDeszendent; break;
             }
 
             switch (userSign)
@@ -113,13 +112,12 @@ namespace Raltetor.Profile
         /// Reads and parses Ranking.json on every call. Entries are indexed by the Sign's int
         /// value, so the table order must follow the Sign enum.
         /// </summary>
-        public static Points GetRanking(Sign _sign)
+        public static Points GetRanking(Sign sign)
         {
-            int i = (int)_sign;
             string json = Global.ReadJsonStringFromResources("Ranking.json");
             Root root = JsonSerializer.Deserialize<Root>(json);
 
-            return root.SternzeichenMatch[i].Ranking;
+            return root.SternzeichenMatch[(int)sign].Ranking;
         }
 
         /// <summary>
