@@ -19,7 +19,7 @@ public partial class RegisterPage : ContentPage, IRegisterPage
 
         // The controller receives this page through IRegisterPage, so it reads and writes the
         // inputs only via these properties.
-        controller = new RegisterPageController((IRegisterPage)this);
+        controller = new RegisterPageController(this);
     }
 
     public INavigation navigation { get { return this.Navigation; } }

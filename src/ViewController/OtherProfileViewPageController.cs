@@ -108,7 +108,6 @@ namespace Raltetor.ViewController
         {
             if (alreadyLiked)
             {
-                Task<Like?> like = likePersistence.GetById(likeId);
                 try
                 {
                     await likePersistence.Delete(likeId);

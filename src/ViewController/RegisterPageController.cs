@@ -82,8 +82,6 @@ namespace Raltetor.ViewController
             person.Password = password.password.hash;
             person.Salt = password.password.salt;
 
-            person.Password = password.password.hash;
-            person.Salt = password.password.salt;
             // The returned instance replaces the local one, so the signed-in account is whatever
             // the persistence layer stored.
             person = await this.personPersistence.Create(person);

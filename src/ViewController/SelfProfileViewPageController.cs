@@ -176,17 +176,16 @@ namespace Raltetor.ViewController
             }
 
             // Setze das Profilbild im Model auf den neuen Upload
-            var match = Global.account;
             // The model takes the new URL only after the upload returns. The page is refreshed
             // last, after the database update.
             try
             {
-                match.ProfilePicUrl = await cloudService.Upload(imageFile.FullPath);
+                Global.account.ProfilePicUrl = await cloudService.Upload(imageFile.FullPath);
             }
             catch (Exception ex)
             {
                 // The old picture may be gone already, so the account takes the default picture.
-                match.ProfilePicUrl = String.Empty;
+                Global.account.ProfilePicUrl = String.Empty;
                 UpdateUIForProfile();
                 await Application.Current.MainPage.DisplayAlert("Fehler", ex.Message, "OK");
                 return;

@@ -53,10 +53,6 @@ namespace Raltetor.ViewController
             // Null from a cancelled prompt and empty input both end here without a message.
             if (!String.IsNullOrEmpty(userPasswordOutput))
             {
-                // Eintragen der Strings aus der View in das Model
-                var accountName = Global.account.Name;
-                var userPassword = userPasswordOutput;
-
                 Src.Model.Person matched;
               
                 try {
@@ -77,7 +73,7 @@ namespace Raltetor.ViewController
 
                 var p = new Profile.HashedString(matched.Password, matched.Salt);
 
-                if (p.IsEqualTo(userPassword))
+                if (p.IsEqualTo(userPasswordOutput))
                 {
                     // Code 2:   Falls das Passwort __akzeptiert__ wird:
                     string newPasswordOutput;
@@ -100,7 +96,7 @@ namespace Raltetor.ViewController
                     var pwd = new Profile.Password(p);
 
                     // Lasse noch einmal rechencheck ob das Passwort übereinstimmt (abfange von read-only manipulation (condition race))
-                    pwd.changePassword(userPassword, newPasswordOutput);
+                    pwd.changePassword(userPasswordOutput, newPasswordOutput);
 
                     // Hash and salt are replaced together. Storing one without the other would
                     // make the next check against the stored pair fail.
