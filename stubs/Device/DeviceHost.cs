@@ -399,7 +399,6 @@ public sealed partial class DeviceHost
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Throw(error);
         }
 
-        // async void handlers announce themselves here, so the device knows when they are done.
         // The app's async void handlers announce themselves here, so the device knows when they
         // are done; MAUI's own may wait for a platform that is not there, and are not counted.
         public override void OperationStarted()
