@@ -84,7 +84,11 @@ namespace Raltetor
                     if (match.PersonAId == Global.account.Id) otherPersonId = match.PersonBId;
                     else otherPersonId = match.PersonAId;
 
-                    Person otherPerson = await personPersistence.GetById(otherPersonId);
+                    // A deleted account leaves its matches behind.
+                    Person? otherPerson = await personPersistence.GetById(otherPersonId);
+                    if (otherPerson == null)
+                        continue;
+
                     ProfileListItem listItem = new ProfileListItem()
                     {
                         LinkedMatch = otherPerson,

@@ -38,6 +38,22 @@ public class ExploreTests
     }
 
     [Fact]
+    public void ExploreSkipsAPersonWhoDeletedTheirAccount()
+    {
+        string me = AppFixture.NewName("me"), gone = AppFixture.NewName("gone"), kept = AppFixture.NewName("kept");
+        app.Register(gone, "pw", "1985-08-01", "08:00");
+        app.Register(kept, "pw", "1992-11-20", "22:10");
+        app.Register(me, "pw", "1990-03-12", "14:35");
+        app.Do("tab 2");
+        app.Login(gone, "pw");
+        app.Do("tab 4", "tap Konto löschen", "Ja, löschen!");
+
+        List<string> items = Items((app.Login(me, "pw") + app.Do("tab 2")).Split("=== MatchPage ===").Last());
+        Assert.DoesNotContain(items, item => item.StartsWith("Item:  |"));
+        Assert.Single(items, item => item.StartsWith($"Item: {kept} |"));
+    }
+
+    [Fact]
     public void AnotherPersonsProfileShowsThemAndEditsNothing()
     {
         string other = AppFixture.NewName("shown");
