@@ -11,7 +11,8 @@ public class ExploreTests
 
     public ExploreTests(AppFixture app) => this.app = app;
 
-    static List<string> Items(string screen) => screen.Split('\n').Where(line => line.StartsWith("Item: ")).ToList();
+    // The list items of the last Explore screen in the device's output.
+    static List<string> Items(string output) => output.Split("=== MatchPage ===").Last().Split('\n').Where(line => line.StartsWith("Item: ")).ToList();
 
     static int Score(string item) => int.Parse(item.Split(" | ").Last().TrimEnd('%'));
 
@@ -27,7 +28,7 @@ public class ExploreTests
 
         foreach (string screen in new[] { app.Do("tab 2"), app.Do("tab 1", "tab 2"), app.Login(me, "pw") + app.Do("tab 2") })
         {
-            List<string> items = Items(screen.Split("=== MatchPage ===").Last());
+            List<string> items = Items(screen);
             Assert.Single(items, item => item.StartsWith($"Item: {other} |"));
             Assert.Single(items, item => item.StartsWith($"Item: {third} |"));
             Assert.Contains($"Item: {other} |  | 62%", items);
@@ -48,7 +49,7 @@ public class ExploreTests
         app.Login(gone, "pw");
         app.Do("tab 4", "tap Konto löschen", "Ja, löschen!");
 
-        List<string> items = Items((app.Login(me, "pw") + app.Do("tab 2")).Split("=== MatchPage ===").Last());
+        List<string> items = Items(app.Login(me, "pw") + app.Do("tab 2"));
         Assert.DoesNotContain(items, item => item.StartsWith("Item:  |"));
         Assert.Single(items, item => item.StartsWith($"Item: {kept} |"));
     }
